@@ -217,9 +217,8 @@ public class Enemy : MonoBehaviour
         {
             if (!isFollow)
             {
-                // This compares X against the Y-derived bound moveRange[0]; the same holds for
-                // moveRange[1] further down.
-                if (transform.position.x < moveRange[0])
+                // Y is checked against moveRange[0] and [1], X against moveRange[2] and [3].
+                if (transform.position.y < moveRange[0])
                 {
                     if (transform.position.x < moveRange[3])
                     {
@@ -272,7 +271,7 @@ public class Enemy : MonoBehaviour
                 }
 
 
-                if (transform.position.x > moveRange[1])
+                if (transform.position.y > moveRange[1])
                 {
                     if (transform.position.x < moveRange[3])
                     {

@@ -144,10 +144,9 @@ public class OldPlayer : MonoBehaviour
             }
         }
 
-        // Both operands test Horizontal, so vertical stick input alone never enters
-        // JoystickDirection. Whenever the stick is centred, the else branch resets the fire points
-        // to their horizontal pose every frame.
-        if (joystick.Horizontal != 0 && joystick.Horizontal != 0)
+        // Any stick input aims through JoystickDirection. Whenever the stick is centred, the else
+        // branch resets the fire points to their horizontal pose every frame.
+        if (joystick.Horizontal != 0 || joystick.Vertical != 0)
         {
             JoystickDirection(joystick.Horizontal, joystick.Vertical);
         }
@@ -415,11 +414,10 @@ public class OldPlayer : MonoBehaviour
                     {
                         getEnemy.chongCiHurtNum++;
                         ShakeCamera.shakeCamera.enabled = true;
-                        if (null != collision.GetComponent<OldPlayer>())
+                        if (null != GetComponent<OldPlayer>())
                         {
-                            // This reads the Boss collider's components, so the knock-up applies
-                            // only if that object also carries OldPlayer.
-                            collision.GetComponent<OldPlayer>().rb.velocity = new Vector2(rb.velocity.x, 10f);
+                            // The charge knocks the player up.
+                            GetComponent<OldPlayer>().rb.velocity = new Vector2(rb.velocity.x, 10f);
                         }
                         int addLifeValue = getEnemy.attack;
                         GameManager.Instance.lifeValue -= addLifeValue;
