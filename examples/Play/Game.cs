@@ -154,6 +154,8 @@ public static class Game
             p.getDash = Button("Dash");
             p.getCatch = Button("Catch");
             p.chongCiText = chongCiText;
+            p.chongCiTextPC = Label("ChongCiTextPC", hud, "L");
+            p.chongCiObjPc = Make("ChongCiObjPc", hud);
             p.BieguolaiPos = Make("BieGuoLai", root, 48, 0).transform;
         });
         gouZi.oldPlayer = oldPlayer;

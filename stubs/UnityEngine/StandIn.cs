@@ -72,7 +72,7 @@ namespace UnityEngine
             Time.deltaTime = FrameTime * Time.timeScale;
             Time.now += Time.deltaTime;
             Send("Update");
-            foreach (Timer timer in timers.Where(t => t.due <= Time.now).OrderBy(t => t.due).ToList())
+            foreach (Timer timer in timers.Where(t => t.due <= Time.now + 1e-9).OrderBy(t => t.due).ToList())
             {
                 if (timer.repeat > 0) timer.due += timer.repeat;
                 else timers.Remove(timer);
@@ -214,6 +214,7 @@ namespace UnityEngine
             if (sceneToLoad == null) return;
             SceneManager.activeScene = new Scene(sceneToLoad.Value);
             sceneToLoad = null;
+            fixedTimeDue = 0;
             foreach (GameObject go in objects.Where(go => !go.keepOnLoad && go.transform.parent == null).SelectMany(Tree).ToList())
                 go.destroyed = true;
             objects.RemoveAll(go => go.destroyed);

@@ -29,9 +29,11 @@ public class BossTests : GameTest
         WalkTo(292.5f);
         Do("wait 1.5");
         Assert.Equal(new Vector3(298, 4, 0), PositionOf("MoYingLong"));
-        Do("wait 5");
+        Do("wait 5.5");
         Assert.NotEqual(new Vector3(298, 4, 0), PositionOf("MoYingLong"));
-        Do("wait 10");
+        Assert.Equal("80/100", Bar("HealthBar"));
+        Assert.True(Player.transform.position.y > 1);
+        Do("wait 9.5");
         Assert.True(Count("Pig(Clone)") + Count("KuLiPa(Clone)") + Count("EHunBig(Clone)") + Count("EHunSmall(Clone)") > 0);
         Assert.True(Count("Gold(Clone)") + Count("TouBi(Clone)") + Count("DianZan(Clone)") + Count("ShouCang(Clone)") >= 3);
     }

@@ -21,6 +21,25 @@ public class EnemyTests : GameTest
         Assert.False(Shown("DeadBoom(Clone)"));
     }
 
+    /// <summary>The Pig walks its range, 22 ± 2, while the player is away, then follows the player.</summary>
+    [Fact]
+    public void EnemiesPatrolTheirRangeThenFollowThePlayer()
+    {
+        Begin(3);
+        float least = 99, most = -99;
+        for (int frame = 0; frame < 600; frame++)
+        {
+            StandIn.Run(2 * StandIn.FrameTime);
+            least = System.Math.Min(least, PositionOf("Pig").x);
+            most = System.Math.Max(most, PositionOf("Pig").x);
+        }
+        Assert.InRange(least, 19.9f, 21);
+        Assert.InRange(most, 23, 24.1f);
+        WalkTo(17);
+        Do("wait 2");
+        Assert.True(PositionOf("Pig").x < 19.9f);
+    }
+
     [Fact]
     public void AnEHunShotAndAKuLiPaBlastHurtThePlayer()
     {

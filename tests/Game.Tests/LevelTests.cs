@@ -47,7 +47,9 @@ public class LevelTests : GameTest
         Do("stick -2 0.1", "wait 0.5");
         Assert.InRange(Player.transform.position.x, 2.8f, 3.2f);
         Assert.True(PositionOf("ShootPos").x < Player.transform.position.x);
+        Assert.Equal(stick == JoystickType.Dynamic ? 100 : 200, GameObject.Find("Background").GetComponent<RectTransform>().anchoredPosition.x, 0);
         Do("stick off", "wait 2");
+        Assert.Equal(stick == JoystickType.Fixed, Shown("Background"));
         Assert.InRange(Player.transform.position.x, 2.8f, 3.2f);
         Assert.InRange(Camera.main.transform.position.x, 2.9f, 3.1f);
     }
