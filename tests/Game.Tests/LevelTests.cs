@@ -128,7 +128,13 @@ public class LevelTests : GameTest
         shot = PositionOf("GoldBullet(Clone)");
         Do("wait 0.1", "stick off");
         Assert.True(PositionOf("GoldBullet(Clone)").y > shot.y + 1);
-        Assert.Equal("97", TextOf("MoneyBarNum"));
+
+        Do("wait 1.5", "stick 2 2", "wait 0.1", "tap J", "wait 0.1");
+        shot = PositionOf("GoldBullet(Clone)");
+        Do("wait 0.1", "stick off");
+        Assert.True(PositionOf("GoldBullet(Clone)").x > shot.x + 1);
+        Assert.True(PositionOf("GoldBullet(Clone)").y > shot.y + 0.5f);
+        Assert.Equal("96", TextOf("MoneyBarNum"));
     }
 
     [Fact]
