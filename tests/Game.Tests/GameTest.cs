@@ -52,6 +52,8 @@ public abstract class GameTest
         return output.ToString();
     }
 
+    protected static void ToMapSelect() => Do("click StartController GoInGame", "wait 0.4");
+
     /// <summary>Walks the player with the on-screen stick until it reaches x.</summary>
     protected static void WalkTo(float x)
     {

@@ -23,7 +23,8 @@ public class MenuTests : GameTest
     [Fact]
     public void MapSelectStoresTheMapLoadsTheGameAndGoesBack()
     {
-        Begin(1);
+        Begin(0);
+        ToMapSelect();
         PlayerPrefs.SetString("nowMap", "");
         PlayerPrefs.SetInt("Map1Boss", 1);
         Do("click Map1Select Selected", "wait 0.4");
@@ -34,12 +35,14 @@ public class MenuTests : GameTest
         Assert.Equal(3, Scene);
         Assert.True(Shown("Map1(Clone)"));
 
-        Restart(1);
+        Restart(0);
+        ToMapSelect();
         Do("click Map1Select NewGameSelected", "wait 0.4");
         Assert.Equal(0, PlayerPrefs.GetInt("Map1Boss"));
         Assert.Equal(2, Scene);
 
-        Restart(1);
+        Restart(0);
+        ToMapSelect();
         Assert.Contains("open https://", Do("click Map1Select ToEmotionCenter"));
         Do("click Map1Select ReturnStart", "wait 0.4");
         Assert.Equal(0, Scene);

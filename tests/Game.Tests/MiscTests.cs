@@ -36,7 +36,8 @@ public class MiscTests : GameTest
     [Fact]
     public void TheMapSelectCameraScrollsWithTheArrowKeys()
     {
-        Begin(1);
+        Begin(0);
+        ToMapSelect();
         Do("press RightArrow", "wait 1", "release RightArrow");
         Assert.Equal(5, Camera.main.transform.position.x, 1);
         Do("press LeftArrow", "wait 0.4", "release LeftArrow", "wait 0.5");
