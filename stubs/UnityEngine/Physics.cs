@@ -31,14 +31,12 @@ namespace UnityEngine
             }
         }
 
-        internal float Min(int axis) => Edge(axis, -1);
-        internal float Max(int axis) => Edge(axis, 1);
-
-        float Edge(int axis, int side)
+        /// <summary>The collider's box in the world: its lower-left and upper-right corners.</summary>
+        internal (Vector2 min, Vector2 max) Bounds()
         {
-            Vector3 centre = transform.TransformPoint(offset), scale = transform.lossyScale;
-            Vector2 size = Size(new Vector3(Math.Abs(scale.x), Math.Abs(scale.y), 1));
-            return axis == 0 ? centre.x + side * size.x / 2 : centre.y + side * size.y / 2;
+            Vector3 scale = transform.lossyScale;
+            Vector2 centre = transform.TransformPoint(offset), half = Size(new Vector3(Math.Abs(scale.x), Math.Abs(scale.y), 1)) / 2;
+            return (centre - half, centre + half);
         }
     }
 
@@ -64,6 +62,7 @@ namespace UnityEngine
         internal static void Step(float dt)
         {
             List<Collider2D> colliders = Object.FindObjectsOfType<Collider2D>().Where(c => c.enabled).ToList();
+            var active = new HashSet<Collider2D>(colliders);
             foreach (Rigidbody2D body in Object.FindObjectsOfType<Rigidbody2D>())
             {
                 if (body.bodyType == RigidbodyType2D.Static) continue;
@@ -79,13 +78,14 @@ namespace UnityEngine
                 body.transform.position += new Vector3(MoveAxis(body, own, solids, 0, move.x), 0);
                 body.transform.position += new Vector3(0, MoveAxis(body, own, solids, 1, move.y));
             }
-            touching.RemoveWhere(pair => !colliders.Contains(pair.Item1) || !colliders.Contains(pair.Item2));
+            touching.RemoveWhere(pair => !active.Contains(pair.Item1) || !active.Contains(pair.Item2));
+            var bounds = colliders.Select(c => c.Bounds()).ToList();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
                     Collider2D a = colliders[i], b = colliders[j];
                     if (a.gameObject == b.gameObject || !(a.isTrigger || b.isTrigger)) continue;
-                    bool overlap = Overlap(a, b, 0, 0) && Overlap(a, b, 1, 0);
+                    bool overlap = Overlap(bounds[i], bounds[j], 0, 0) && Overlap(bounds[i], bounds[j], 1, 0);
                     if (!overlap) touching.Remove((a, b));
                     else if (touching.Add((a, b)))
                     {
@@ -95,8 +95,10 @@ namespace UnityEngine
                 }
         }
 
-        static bool Overlap(Collider2D a, Collider2D b, int axis, float skin) =>
-            a.Max(axis) > b.Min(axis) + skin && a.Min(axis) < b.Max(axis) - skin;
+        static float Along(Vector2 v, int axis) => axis == 0 ? v.x : v.y;
+
+        static bool Overlap((Vector2 min, Vector2 max) a, (Vector2 min, Vector2 max) b, int axis, float skin) =>
+            Along(a.max, axis) > Along(b.min, axis) + skin && Along(a.min, axis) < Along(b.max, axis) - skin;
 
         static void Enter(Collider2D self, Collider2D other)
         {
@@ -109,12 +111,13 @@ namespace UnityEngine
         static float MoveAxis(Rigidbody2D body, List<Collider2D> own, List<Collider2D> solids, int axis, float distance)
         {
             float wanted = distance;
-            foreach (Collider2D mine in own)
-                foreach (Collider2D solid in solids)
+            foreach (var mine in own.Select(c => c.Bounds()).ToList())
+                foreach (var solid in solids.Select(c => c.Bounds()))
                 {
-                    if (solid.attachedRigidbody == body || !Overlap(mine, solid, 1 - axis, Skin)) continue;
-                    if (distance > 0 && mine.Max(axis) <= solid.Min(axis) + Skin) distance = Math.Min(distance, solid.Min(axis) - mine.Max(axis));
-                    if (distance < 0 && mine.Min(axis) >= solid.Max(axis) - Skin) distance = Math.Max(distance, solid.Max(axis) - mine.Min(axis));
+                    if (!Overlap(mine, solid, 1 - axis, Skin)) continue;
+                    float mineMin = Along(mine.min, axis), mineMax = Along(mine.max, axis), solidMin = Along(solid.min, axis), solidMax = Along(solid.max, axis);
+                    if (distance > 0 && mineMax <= solidMin + Skin) distance = Math.Min(distance, solidMin - mineMax);
+                    if (distance < 0 && mineMin >= solidMax - Skin) distance = Math.Max(distance, solidMax - mineMin);
                 }
             if (distance != wanted)
             {
