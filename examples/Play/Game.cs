@@ -172,10 +172,10 @@ public static class Game
         FirePickup("ChangePlayer", root, -4, weapon, deadBoom, Make("ShenDian", root, -4, 0));
 
         GameObject allEnemy = Make("AllEnemy", root);
-        MakeEnemy("Pig", allEnemy.transform, 22, 0);
-        MakeEnemy("KuLiPa", allEnemy.transform, 28, 0);
-        MakeEnemy("EHunSmall", allEnemy.transform, 34, 3);
-        MakeEnemy("EHunBig", allEnemy.transform, 40, 3);
+        MakeEnemy("Pig", allEnemy.transform, 22, 0, deadBoom);
+        MakeEnemy("KuLiPa", allEnemy.transform, 28, 0, deadBoom);
+        MakeEnemy("EHunSmall", allEnemy.transform, 34, 3, deadBoom);
+        MakeEnemy("EHunBig", allEnemy.transform, 40, 3, deadBoom);
         allEnemy.SetActive(false);
 
         MakeStone("StoneStatic", root, 9.6f, 8, "Static", RigidbodyType2D.Static, 1.5f);
@@ -272,7 +272,7 @@ public static class Game
     }
 
     /// <summary>An EHun (Big or Small), a KuLiPa or a Pig, with what it fires or drops.</summary>
-    static GameObject MakeEnemy(string name, Transform parent, float x, float y)
+    static GameObject MakeEnemy(string name, Transform parent, float x, float y, GameObject deadBoom)
     {
         string type = name.StartsWith("EHun") ? "EHun" : name;
         GameObject enemy = Make(name, parent, x, y);
@@ -307,7 +307,7 @@ public static class Game
             e.fireBallPos = Make("FireBallPos", enemy.transform, 0.6f, 0.5f).transform;
             e.eHunAudios = new List<AudioSource> { Sound("Voice1", enemy), Sound("Voice2", enemy), Sound("Voice3", enemy), Sound("Hit", enemy), Sound("PigHit", enemy) };
             e.deadAudio = Sound("Dead", enemy);
-            e.deadObj = MakeDeadBoom();
+            e.deadObj = deadBoom;
             e.boomRangeObj = type == "KuLiPa" ? Blast("KLPBoom", 3) : null;
             e.enemyHealthBar = Bar(name + "Health", enemy.transform, false);
         });
@@ -345,8 +345,8 @@ public static class Game
             b.MYLFire = flame;
             b.MYLFireSystem = Add<ParticleSystem>(flame);
             b.bossHealthBar = healthBar;
-            b.enemyObjs = new List<GameObject> { Prefab("BossEHunBig", MakeEnemy("EHunBig", null, 0, 0)), Prefab("BossEHunSmall", MakeEnemy("EHunSmall", null, 0, 0)),
-                Prefab("BossKuLiPa", MakeEnemy("KuLiPa", null, 0, 0)), Prefab("BossPig", MakeEnemy("Pig", null, 0, 0)) };
+            b.enemyObjs = new List<GameObject> { Prefab("BossEHunBig", MakeEnemy("EHunBig", null, 0, 0, deadBoom)), Prefab("BossEHunSmall", MakeEnemy("EHunSmall", null, 0, 0, deadBoom)),
+                Prefab("BossKuLiPa", MakeEnemy("KuLiPa", null, 0, 0, deadBoom)), Prefab("BossPig", MakeEnemy("Pig", null, 0, 0, deadBoom)) };
             b.enemyNum = new List<int> { 1, 1, 1, 1 };
             b.leftBornPos = Spot("LeftBornPos", 270, 0.5f);
             b.rightBornPos = Spot("RightBornPos", 300, 0.5f);
