@@ -208,7 +208,7 @@ namespace UnityEngine
         }
 
         /// <summary>At the end of a frame: every scene object but DontDestroyOnLoad ones goes, sceneLoaded
-        /// lets the start build the new scene, then its active objects wake.</summary>
+        /// lets the start build the new scene, then its active objects wake and start, before any input.</summary>
         static void LoadScene()
         {
             if (sceneToLoad == null) return;
@@ -228,6 +228,7 @@ namespace UnityEngine
                 building = false;
             }
             foreach (GameObject go in objects.ToList()) Wake(go, false);
+            Send(null);
         }
     }
 }

@@ -40,6 +40,8 @@ public class MenuTests : GameTest
         Do("click Map1Select NewGameSelected", "wait 0.4");
         Assert.Equal(0, PlayerPrefs.GetInt("Map1Boss"));
         Assert.Equal(2, Scene);
+        Do("wait 0.1", "stick 1 0", "wait 1");
+        Assert.InRange(Player.transform.position.x, 5.8f, 6.2f);
 
         Restart(0);
         ToMapSelect();
