@@ -1165,10 +1165,10 @@ public class OldPlayer : MonoBehaviour
         // full left is 0, up is 90 and full right is 180.
         if (y < 90)
         {
-            if (x < 90)
+            if (x <= 90)
             {
-                // Lower-left quadrant: Y=-1 gives y=0 and the result 270 (straight down); Y=-0.5
-                // gives y=45 and the result 315.
+                // Lower-left quadrant and straight down: Y=-1 gives y=0 and the result 270 (straight
+                // down); Y=-0.5 gives y=45 and the result 315.
                 return 270 + y;
             }
             else if (x > 90)
@@ -1178,8 +1178,6 @@ public class OldPlayer : MonoBehaviour
                 return 180 + (90 - y);
             }
         }
-        // Also reached when y is below 90 and x is exactly 90, so straight down with no horizontal
-        // input returns 90, the same value as straight up.
         return x;
     }
     #endregion

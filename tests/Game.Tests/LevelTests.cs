@@ -134,7 +134,13 @@ public class LevelTests : GameTest
         Do("wait 0.1", "stick off");
         Assert.True(PositionOf("GoldBullet(Clone)").x > shot.x + 1);
         Assert.True(PositionOf("GoldBullet(Clone)").y > shot.y + 0.5f);
-        Assert.Equal("96", TextOf("MoneyBarNum"));
+
+        Do("wait 1.5", "stick 0 -1", "wait 0.1", "tap J", "wait 0.05");
+        shot = PositionOf("GoldBullet(Clone)");
+        Do("wait 0.05", "stick off");
+        Assert.Equal(shot.x, PositionOf("GoldBullet(Clone)").x, 3);
+        Assert.True(PositionOf("GoldBullet(Clone)").y < shot.y - 0.5f);
+        Assert.Equal("95", TextOf("MoneyBarNum"));
     }
 
     [Fact]
