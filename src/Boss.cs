@@ -169,9 +169,8 @@ public class Boss : MonoBehaviour
         // The left resting spot mirrors the right one 29.5 units to the left. Dash and fireball
         // swap the boss between the two sides.
         leftStartPos = startPos- new Vector3(29.5f,0f,0f);
-        // Rotation.y is a quaternion component, not an angle. When the start rotation is identity
-        // this gives Euler(0, 180, 0), a horizontal flip.
-        leftStartRot = Quaternion.Euler(0f, transform.rotation.y + 180, 0f);
+        // The start rotation turned 180 degrees about Y, a horizontal flip.
+        leftStartRot = Quaternion.Euler(0f, transform.rotation.eulerAngles.y + 180, 0f);
 
 
         moveRange[0] = enemyMoveRange[0];
@@ -741,8 +740,8 @@ public class Boss : MonoBehaviour
         {
             if (isRight == true)
             {
-                // Vector3.Angle never goes negative, so the sign comes from the side. On the right
-                // it aims at -angle; on the left it flips by 180 degrees.
+                // The angle is signed about the fire point's forward axis, which the turn to the
+                // left reverses. On the right it aims at -angle; on the left it flips by 180 degrees.
                 Instantiate(fireBall, fireBallPos.position, Quaternion.Euler(new Vector3(0f, 0f, -fire_z_rotation)));
             }
             else
@@ -831,7 +830,7 @@ public class Boss : MonoBehaviour
             // Both aim vectors point 0.5 units above the player's pivot.
             Vector3 lookDir = new Vector3(playPos.x, playPos.y+0.5f) - fireBallPos.position;
 
-            fire_z_rotation = Vector3.Angle(fireBallPos.right, lookDir);
+            fire_z_rotation = Vector3.SignedAngle(lookDir, fireBallPos.right, fireBallPos.forward);
         }
         if (enemyType == "MoYingLong")
         {

@@ -43,7 +43,7 @@ public class Enemy : MonoBehaviour
     public float directionTime;
     public float defaultDirectionTime;
 
-    private Quaternion _rotation;
+    private Vector3 _rotation;
 
     //跟随范围
     public float range;
@@ -93,7 +93,7 @@ public class Enemy : MonoBehaviour
 
         rb = GetComponent<Rigidbody2D>();
 
-        _rotation = transform.rotation;
+        _rotation = transform.rotation.eulerAngles;
 
         enemyHealthBar.SetMaxHealth(maxEnemyBlood);
     }
@@ -419,9 +419,9 @@ public class Enemy : MonoBehaviour
                     // 12 fires three balls, 12..24 two, otherwise one.
                     if (enemyBlood < maxEnemyBlood/4)
                     {
-                        // fire_z_rotation is an unsigned angle from Vector3.Angle, so the aim
-                        // cannot tell above from below; the side balls are offset 0.5 units and
-                        // ±30 degrees.
+                        // fire_z_rotation is signed about the fire point's forward axis, so the aim
+                        // tells above from below; the side balls are offset 0.5 units and ±30
+                        // degrees.
                         GameObject fireObj1 = Instantiate(fireBall, fireBallPos.position - new Vector3(0.5f, 0, 0), Quaternion.Euler(0, 0, -fire_z_rotation-30));
 
                         GameObject fireObj2 = Instantiate(fireBall, fireBallPos.position + new Vector3(0.5f, 0, 0), Quaternion.Euler(0, 0, -fire_z_rotation + 30));
@@ -807,7 +807,7 @@ public class Enemy : MonoBehaviour
         if (enemyType=="EHun")
         {
             Vector3 bb = new Vector3(playPos.x, playPos.y) - fireBallPos.position;
-            fire_z_rotation = Vector3.Angle(fireBallPos.right, bb);
+            fire_z_rotation = Vector3.SignedAngle(bb, fireBallPos.right, fireBallPos.forward);
         }
     }
 
@@ -853,7 +853,6 @@ public class Enemy : MonoBehaviour
         facingRight = !facingRight;
         if (facingRight)
         {
-            // _rotation is a quaternion, so _rotation.y is its component, not an angle in degrees.
             transform.localRotation = Quaternion.Euler(0, _rotation.y, 0);
         }
         else

@@ -46,7 +46,7 @@ public class OldPlayer : MonoBehaviour
     public LineRenderer shengZi;
     public bool isChangeToFire;
     public GameObject WuQi;
-    Quaternion _rotation;
+    Vector3 _rotation;
 
     public GameObject bulletObj;
     public Bullet bullet;
@@ -101,7 +101,7 @@ public class OldPlayer : MonoBehaviour
         instance = this;
         animator = GetComponent<Animator>();
         sprite = GetComponent<SpriteRenderer>();
-        _rotation = transform.rotation;
+        _rotation = transform.rotation.eulerAngles;
         // playAudios must hold at least five entries (indices 0 to 4 are used). Index 2 is enabled
         // at start.
         playAudios[2].enabled = true;
@@ -144,13 +144,13 @@ public class OldPlayer : MonoBehaviour
             }
         }
 
-        // Any stick input aims through JoystickDirection. Whenever the stick is centred, the else
-        // branch resets the fire points to their horizontal pose every frame.
+        // Any stick input aims through JoystickDirection. While the stick is centred and neither
+        // W nor S aims up or down, the fire points are reset to their horizontal pose.
         if (joystick.Horizontal != 0 || joystick.Vertical != 0)
         {
             JoystickDirection(joystick.Horizontal, joystick.Vertical);
         }
-        else
+        else if (!topKeyDown && !bottomKeyDown)
         {
             // This list of six transforms is the horizontal aiming pose. The same literal values
             // are repeated in GetKeyDownInfo and JoystickDirection, so any change has to be made
@@ -828,13 +828,13 @@ public class OldPlayer : MonoBehaviour
 
     #region 左右翻转
     /// <summary>
-    /// Facing is shown by rotating 180 degrees on Y rather than flipping the sprite. _rotation is a
-    /// quaternion, so its y is a component rather than an angle in degrees.
+    /// Facing is shown by rotating 180 degrees on Y rather than flipping the sprite: facing right
+    /// is the starting pose, whose angles _rotation holds in degrees.
     /// </summary>
     void Filp()
     {
         facingRight = !facingRight;
-        if (facingRight == true)
+        if (facingRight == false)
         {
             if (_rotation.y >= 360)
             {

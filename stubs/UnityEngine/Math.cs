@@ -52,6 +52,9 @@ namespace UnityEngine
             float d = from.magnitude * to.magnitude;
             return d < 1e-10f ? 0 : (float)(Math.Acos(Mathf.Clamp(Dot(from, to) / d, -1, 1)) * 180 / Math.PI);
         }
+        /// <summary>Angle, negative where from turns to to clockwise about axis.</summary>
+        public static float SignedAngle(Vector3 from, Vector3 to, Vector3 axis) =>
+            axis.x * (from.y * to.z - from.z * to.y) + axis.y * (from.z * to.x - from.x * to.z) + axis.z * (from.x * to.y - from.y * to.x) < 0 ? -Angle(from, to) : Angle(from, to);
         public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
         {
             Vector3 toTarget = target - current;
@@ -79,6 +82,10 @@ namespace UnityEngine
             float s = (float)Math.Sin(half);
             return new Quaternion(ax * s, ay * s, az * s, (float)Math.Cos(half));
         }
+        /// <summary>The x, y and z that Euler takes to give this rotation, each from 0 up to 360.</summary>
+        public Vector3 eulerAngles => new Vector3(Degrees(Math.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1))),
+            Degrees(Math.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y))), Degrees(Math.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z))));
+        static float Degrees(double radians) => (float)((radians * 180 / Math.PI + 360) % 360);
         public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
         public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
             a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
@@ -96,6 +103,7 @@ namespace UnityEngine
     {
         public static float Abs(float f) => Math.Abs(f);
         public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
+        public static int Max(int a, int b) => Math.Max(a, b);
     }
 
     public static class Random

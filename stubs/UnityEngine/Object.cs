@@ -184,6 +184,7 @@ namespace UnityEngine
         }
 
         public Vector3 right => rotation * Vector3.right;
+        public Vector3 forward => rotation * new Vector3(0, 0, 1);
 
         public void Translate(Vector3 translation, Space relativeTo) =>
             position += relativeTo == Space.World ? translation : rotation * translation;

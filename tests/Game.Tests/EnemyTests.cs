@@ -56,6 +56,12 @@ public class EnemyTests : GameTest
         Assert.Equal("80/100", Bar("HealthBar"));
         Assert.False(Shown("KuLiPa"));
         Assert.Equal(1, GameManager.Instance.playerScore);
+
+        Restart(3);
+        Player.rb.gravityScale = 0;
+        Player.transform.position = new Vector3(37, 6, 0);
+        Do("wait 5");
+        Assert.True(GameManager.Instance.lifeValue < 100);
     }
 
     [Fact]

@@ -52,6 +52,8 @@ public class LevelTests : GameTest
         Assert.Equal(stick == JoystickType.Fixed, Shown("Background"));
         Assert.InRange(Player.transform.position.x, 2.8f, 3.2f);
         Assert.InRange(Camera.main.transform.position.x, 2.9f, 3.1f);
+        Do("stick 1 0", "wait 0.1", "stick off");
+        Assert.Equal(180, Player.transform.rotation.eulerAngles.y, 1);
     }
 
     [Fact]
@@ -120,6 +122,7 @@ public class LevelTests : GameTest
 
         Do("wait 1.5", "press W", "wait 0.1", "tap J", "wait 0.1");
         shot = PositionOf("GoldBullet(Clone)");
+        Assert.Equal(0.161f, GameObject.Find("FirePos0").transform.localPosition.y, 3);
         Do("wait 0.1", "release W");
         Assert.Equal(shot.x, PositionOf("GoldBullet(Clone)").x, 3);
         Assert.True(PositionOf("GoldBullet(Clone)").y > shot.y + 1);
