@@ -128,6 +128,7 @@ public class Boss : MonoBehaviour
     private bool isFireBallBack;
 
     private bool isNextSkill;
+    private bool isDead;
     public HealthBar bossHealthBar;
 
     private bool bossActive;
@@ -346,7 +347,8 @@ public class Boss : MonoBehaviour
             Vector3 pos4 = goldPoss[3].position;
 
 
-            // Random.Range with ints excludes the maximum, so each wave has 3 to 5 pickups.
+            // Random.Range with ints excludes the maximum, so each wave has 3 to 5 pickups while the
+            // stock lasts.
             int number = Random.Range(3, 6);
 
             // The span between goldPoss[2] and goldPoss[3] is cut into equal slices, one pickup
@@ -359,10 +361,10 @@ public class Boss : MonoBehaviour
                 float posX = Random.Range(pos3.x + ((posRange / number) * i), pos3.x + ((posRange / number) * (i + 1))); ;
                 posXs.Add(posX);
             }
-            for(int i = 0; i < number; i++)
+            for(int i = 0; i < number && goldRes.Count > 0; i++)
             {
-                // A type is picked from the stock taken at the start of the wave. InitGold can
-                // push a count below zero within that same wave.
+                // A type is picked from the stock taken at the start of the wave, and the unit
+                // drawn leaves it, so a wave stops when the stock runs out.
                 int result = Random.Range(0, goldRes.Count);
 
                 // The height falls between goldPoss[1].y and goldPoss[0].y.
@@ -371,6 +373,7 @@ public class Boss : MonoBehaviour
                 Vector3 pos = new Vector3(posXs[i], posY, 0f);
 
                 InitGold(goldRes[result], pos);
+                goldRes.RemoveAt(result);
 
             }
           
@@ -772,9 +775,8 @@ public class Boss : MonoBehaviour
                     Destroy(collision.gameObject);
                     hitLightObj.transform.position = collision.transform.position;
                     hitLight.Play();
-                    // Damage is the bullet's attack minus defense. When defense is higher, the
-                    // result is negative and heals the boss.
-                    int result = bullet.attackValue - defense;
+                    // Damage is the bullet's attack minus defense, and never below 0.
+                    int result = Mathf.Max(0, bullet.attackValue - defense);
                     enemyBlood -= result;
                     if (enemyBlood <= 0)
                     {
@@ -800,6 +802,12 @@ public class Boss : MonoBehaviour
   
     void Dead()
     {
+        // Destroy is deferred, so a second trigger in the same frame must not die again.
+        if (isDead)
+        {
+            return;
+        }
+        isDead = true;
         GameManager.Instance.playerScore++;
         GameManager.Instance.isKillBoss = true;
         // Destroy waits until the end of the frame, so transform.position is still valid for the

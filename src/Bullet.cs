@@ -105,7 +105,7 @@ public class Bullet : MonoBehaviour
     }
     private void OnTriggerEnter2D(Collider2D collision)
     {
-        if (collision.tag == "Ground")
+        if (collision.tag == "Ground" && isFireStop == false)
         {
             if(bulletType== "EHFireBullet")
             {

@@ -59,6 +59,7 @@ public class Enemy : MonoBehaviour
     
     //跟随玩家
     public bool isFollow;
+    private bool isDead;
 
     //移动速度
     float speed;
@@ -605,9 +606,8 @@ public class Enemy : MonoBehaviour
                     Destroy(collision.gameObject);
                     hitLightObj.transform.position = collision.transform.position;
                     hitLight.Play();
-                    // Damage is attack minus defense with no lower bound; if defense exceeds
-                    // attack the hit heals.
-                    int delBlood = bullet.attackValue - defense;
+                    // Damage is attack minus defense, and never below 0.
+                    int delBlood = Mathf.Max(0, bullet.attackValue - defense);
                     // Health is only subtracted while above 0, so a single hit can drive it below
                     // 0; the clamp to 0 only happens on a later hit.
                     if (enemyBlood>0)
@@ -637,6 +637,13 @@ public class Enemy : MonoBehaviour
     /// </summary>
     private void Dead()
     {
+        // Destroy is deferred, so a later trigger or physics step in the same frame must not die
+        // again.
+        if (isDead)
+        {
+            return;
+        }
+        isDead = true;
         // Any death adds one score, including falling off the map.
         GameManager.Instance.playerScore++;
         if (enemyType=="Pig")
@@ -680,8 +687,8 @@ public class Enemy : MonoBehaviour
     }
 
     /// <summary>
-    /// The random X and Y picks are overwritten on the axis named by i; the other axis keeps its
-    /// random value, and X is always 1 unless case 3 sets it.
+    /// The random X and Y picks, each 1 or -1, are overwritten on the axis named by i; the other
+    /// axis keeps its random value.
     /// </summary>
     private void SetOutOFRange(int i)
     {
@@ -692,7 +699,7 @@ public class Enemy : MonoBehaviour
         }
         else
         {
-            x = 1;
+            x = -1;
         }
         int y = 0;
         if (Random.Range(0, 2) == 1)
@@ -701,7 +708,7 @@ public class Enemy : MonoBehaviour
         }
         else
         {
-            y = 2;
+            y = -1;
         }
 
 
@@ -750,8 +757,8 @@ public class Enemy : MonoBehaviour
     private void FollowPlay()
     {
 
-        // EHun uses 0.5 and the others 0.2 as the threshold, but the second test is "less than"
-        // the same value, so anything between 0 and the threshold still moves left.
+        // EHun uses 0.5 and the others 0.2 as the threshold on either side; within it the enemy
+        // keeps its velocity.
         direction = playPos - (Vector2)transform.position;
         if (direction.x > 0f && !facingRight || direction.x < 0f && facingRight)
         {
@@ -766,7 +773,7 @@ public class Enemy : MonoBehaviour
                 // keep it.
                 rb.velocity = new Vector2(direction.x * speed, 0);
             }
-            if (direction.x<0.5f)
+            if (direction.x<-0.5f)
             {
                 direction = new Vector2(-1, 0);
                 rb.velocity = new Vector2(direction.x * speed, 0);
@@ -779,7 +786,7 @@ public class Enemy : MonoBehaviour
                 direction = new Vector2(1, 0);
                 rb.velocity = new Vector2(direction.x * speed, rb.velocity.y);
             }
-            if (direction.x < 0.2f)
+            if (direction.x < -0.2f)
             {
                 direction = new Vector2(-1, 0);
                 rb.velocity = new Vector2(direction.x * speed, rb.velocity.y);

@@ -371,9 +371,8 @@ public class GameManager : MonoBehaviour
     /// </summary>
     private void WinSaveData()
     {
-        // Reads nowMap without a default, unlike GetGuanQiaData, so an unset key yields keys with
-        // an empty prefix.
-        string curMap = PlayerPrefs.GetString("nowMap");
+        // The map that GetGuanQiaData loaded, with its default.
+        string curMap = nowMap;
         PlayerPrefs.SetInt(curMap + "Success", 1);
         print("存储数据" + curMap + "Success:" + PlayerPrefs.GetInt(curMap + "Success", 0));
         PlayerPrefs.SetInt(curMap + "Boss", 0);

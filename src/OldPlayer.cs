@@ -360,8 +360,7 @@ public class OldPlayer : MonoBehaviour
             case "EnemyBullet":
                 #region 检测子弹对自己的伤害
                 Bullet getBullet = collision.GetComponent<Bullet>();
-                // Damage from this bullet type is clamped at 0. The other type below subtracts
-                // without the clamp, so life can go negative from it.
+                // Damage from either bullet type is clamped at 0.
                 if (getBullet.bulletType == "EHFireBullet")
                 {
                     if (null != playAudios[0])
@@ -386,6 +385,10 @@ public class OldPlayer : MonoBehaviour
                     ShakeCamera.shakeCamera.enabled = true;
                     int addLifeValue = getBullet.attackValue;
                     GameManager.Instance.lifeValue -= addLifeValue;
+                    if (GameManager.Instance.lifeValue <= 0)
+                    {
+                        GameManager.Instance.lifeValue = 0;
+                    }
                     healthBar.SetHealth(GameManager.Instance.lifeValue);
                     Destroy(collision.gameObject);
                 }
@@ -756,9 +759,8 @@ public class OldPlayer : MonoBehaviour
             timeVal += Time.deltaTime;
         }
         // The release check sits after the shot so that a press in the same frame still fires
-        // once. With the touch button not held this runs every frame, so the hold timer only
-        // builds from the on-screen button.
-        if (Input.GetKeyUp(KeyCode.J) || !getAttack.onAttack)
+        // once. The hold ends when J is let go or when neither J nor the on-screen button is held.
+        if (Input.GetKeyUp(KeyCode.J) || (!getAttack.onAttack && !Input.GetKey(KeyCode.J)))
         {
             changAnTime = 0;
             isChangAn = false;

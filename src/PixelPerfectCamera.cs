@@ -21,6 +21,8 @@ public class PixelPerfectCamera : MonoBehaviour
     //Unity方法
     private void OnValidate()
     {
+        // In the editor this can run before Awake.
+        _camera = GetComponent<Camera>();
         //计算单位像素点
         _camera.orthographicSize = ((float)Screen.height / (PixelPerUnit * PixelScale)) * 0.5f;
     }

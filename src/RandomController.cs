@@ -47,7 +47,7 @@ public class RandomController : MonoBehaviour
             int num = Random.Range(minNum, maxNum + 1);
             float xLeft = Random.Range(playPos.x - 8.5f, playPos.x - 3.5f);
             float xMid = Random.Range(playPos.x - 2.5f, playPos.x + 2.5f);
-            float xRight = Random.Range(playPos.x - 3.5f, playPos.x + 8.5f);
+            float xRight = Random.Range(playPos.x + 3.5f, playPos.x + 8.5f);
             // Three distinct heights from 8 to 17, because Random.Range on ints excludes max, so
             // no two stones spawn at the same height.
             List<int> yList = GenerateRandomList(3, 8, 18);
