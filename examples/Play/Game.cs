@@ -61,7 +61,6 @@ public static class Game
         camera.transform.localPosition = new Vector3(0, 4, -10);
         Add<Camera>(camera);
         PixelPerfectCamera pixels = Add<PixelPerfectCamera>(camera);
-        EditorCall(pixels, "Awake");
         EditorCall(pixels, "OnValidate");
         Add<ShakeCamera>(camera).enabled = false;
 
