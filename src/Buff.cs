@@ -27,8 +27,7 @@ public class Buff : MonoBehaviour
     }
     void Dead()
     {
-        GameObject obj = transform.gameObject;
-        Destroy(obj);
+        Destroy(transform.gameObject);
 
     }
 }

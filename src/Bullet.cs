@@ -95,8 +95,7 @@ public class Bullet : MonoBehaviour
             // hitting the ground.
             Instantiate(MYLFireBoomRange,transform.position,Quaternion.identity);
         }
-        GameObject obj = transform.gameObject;
-        Destroy(obj);
+        Destroy(transform.gameObject);
 
     }
     private void EHunFire()

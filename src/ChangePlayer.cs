@@ -73,8 +73,7 @@ public class ChangePlayer : MonoBehaviour
     void Dead()
     {
         Instantiate(boomObj, transform.position, Quaternion.identity);
-        GameObject obj = transform.gameObject;
-        Destroy(obj);
+        Destroy(transform.gameObject);
     }
 
     void GetDistance()

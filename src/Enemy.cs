@@ -423,28 +423,28 @@ public class Enemy : MonoBehaviour
                         // fire_z_rotation is signed about the fire point's forward axis, so the aim
                         // tells above from below; the side balls are offset 0.5 units and ±30
                         // degrees.
-                        GameObject fireObj1 = Instantiate(fireBall, fireBallPos.position - new Vector3(0.5f, 0, 0), Quaternion.Euler(0, 0, -fire_z_rotation-30));
+                        Instantiate(fireBall, fireBallPos.position - new Vector3(0.5f, 0, 0), Quaternion.Euler(0, 0, -fire_z_rotation-30));
 
-                        GameObject fireObj2 = Instantiate(fireBall, fireBallPos.position + new Vector3(0.5f, 0, 0), Quaternion.Euler(0, 0, -fire_z_rotation + 30));
+                        Instantiate(fireBall, fireBallPos.position + new Vector3(0.5f, 0, 0), Quaternion.Euler(0, 0, -fire_z_rotation + 30));
 
-                        GameObject fireObj3 = Instantiate(fireBall, fireBallPos.position, Quaternion.Euler(0, 0, -fire_z_rotation));
+                        Instantiate(fireBall, fireBallPos.position, Quaternion.Euler(0, 0, -fire_z_rotation));
 
                     }
                     else if (enemyBlood >= maxEnemyBlood/4 && enemyBlood < maxEnemyBlood/2)
                     {
-                        GameObject fireObj2 = Instantiate(fireBall, fireBallPos.position + new Vector3(0.5f, 0, 0), Quaternion.Euler(0, 0, -fire_z_rotation + 30));
+                        Instantiate(fireBall, fireBallPos.position + new Vector3(0.5f, 0, 0), Quaternion.Euler(0, 0, -fire_z_rotation + 30));
 
-                        GameObject fireObj3 = Instantiate(fireBall, fireBallPos.position, Quaternion.Euler(0, 0, -fire_z_rotation));
+                        Instantiate(fireBall, fireBallPos.position, Quaternion.Euler(0, 0, -fire_z_rotation));
                     }
                     else
                     {
-                        GameObject fireObj3 = Instantiate(fireBall, fireBallPos.position, Quaternion.Euler(0, 0, -fire_z_rotation));
+                        Instantiate(fireBall, fireBallPos.position, Quaternion.Euler(0, 0, -fire_z_rotation));
 
                     }
                 }
                 else if (enemySize == "Small")
                 {
-                    GameObject fireObj3 = Instantiate(fireBall, fireBallPos.position, Quaternion.Euler(0, 0, -fire_z_rotation));
+                    Instantiate(fireBall, fireBallPos.position, Quaternion.Euler(0, 0, -fire_z_rotation));
 
                 }
             }
@@ -456,28 +456,28 @@ public class Enemy : MonoBehaviour
                     {
                         // Facing left the enemy is rotated 180 about Y, so the aim is mirrored by
                         // adding 180 to the Z angle.
-                        GameObject fireObj1 = Instantiate(fireBall, fireBallPos.position - new Vector3(0.5f, 0, 0), Quaternion.Euler(0, 0, 180+fire_z_rotation - 30));
+                        Instantiate(fireBall, fireBallPos.position - new Vector3(0.5f, 0, 0), Quaternion.Euler(0, 0, 180+fire_z_rotation - 30));
 
-                        GameObject fireObj2 = Instantiate(fireBall, fireBallPos.position + new Vector3(0.5f, 0, 0), Quaternion.Euler(0, 0, 180 + fire_z_rotation + 30));
+                        Instantiate(fireBall, fireBallPos.position + new Vector3(0.5f, 0, 0), Quaternion.Euler(0, 0, 180 + fire_z_rotation + 30));
 
-                        GameObject fireObj3 = Instantiate(fireBall, fireBallPos.position, Quaternion.Euler(0, 0, 180 + fire_z_rotation));
+                        Instantiate(fireBall, fireBallPos.position, Quaternion.Euler(0, 0, 180 + fire_z_rotation));
 
                     }
                     else if (enemyBlood >= maxEnemyBlood / 4 && enemyBlood < maxEnemyBlood / 2)
                     {
-                        GameObject fireObj1 = Instantiate(fireBall, fireBallPos.position - new Vector3(0.5f, 0, 0), Quaternion.Euler(0, 0, 180 + fire_z_rotation - 30));
+                        Instantiate(fireBall, fireBallPos.position - new Vector3(0.5f, 0, 0), Quaternion.Euler(0, 0, 180 + fire_z_rotation - 30));
 
-                        GameObject fireObj3 = Instantiate(fireBall, fireBallPos.position, Quaternion.Euler(0, 0, 180 + fire_z_rotation));
+                        Instantiate(fireBall, fireBallPos.position, Quaternion.Euler(0, 0, 180 + fire_z_rotation));
                     }
                     else
                     {
-                        GameObject fireObj3 = Instantiate(fireBall, fireBallPos.position, Quaternion.Euler(0, 0, 180 + fire_z_rotation));
+                        Instantiate(fireBall, fireBallPos.position, Quaternion.Euler(0, 0, 180 + fire_z_rotation));
 
                     }
                 }
                 else if (enemySize == "Small")
                 {
-                    GameObject fireObj3 = Instantiate(fireBall, fireBallPos.position, Quaternion.Euler(0, 0, 180 + fire_z_rotation));
+                    Instantiate(fireBall, fireBallPos.position, Quaternion.Euler(0, 0, 180 + fire_z_rotation));
 
                 }
             }
@@ -526,7 +526,7 @@ public class Enemy : MonoBehaviour
         {
             AudioPlay(eHunAudios[0].clip);
         }
-        GameObject gameObj = Instantiate(boomRangeObj, transform.position, Quaternion.identity);
+        Instantiate(boomRangeObj, transform.position, Quaternion.identity);
     }
 
 
@@ -648,7 +648,7 @@ public class Enemy : MonoBehaviour
         GameManager.Instance.playerScore++;
         if (enemyType=="Pig")
         {
-            GameObject fireObj2 = Instantiate(fireBall, transform.position, Quaternion.identity);
+            Instantiate(fireBall, transform.position, Quaternion.identity);
         }
         // Destroy is deferred to the end of the frame, so the sound and effect below still use
         // this transform's position.
@@ -659,7 +659,7 @@ public class Enemy : MonoBehaviour
         }
         if (null!=deadObj)
         {
-            GameObject obj = Instantiate(deadObj, transform.position, Quaternion.identity);
+            Instantiate(deadObj, transform.position, Quaternion.identity);
         }
     }
 

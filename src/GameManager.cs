@@ -196,8 +196,7 @@ public class GameManager : MonoBehaviour
             playerScore = PlayerPrefs.GetInt(nowMap + "Score", 0);
             // Time is stored as a string and parsed with the current culture; the default 360000
             // seconds reads as 100:00:00.
-            float savedTime = float.Parse(PlayerPrefs.GetString(nowMap + "Time", "360000"));
-            time = savedTime;
+            time = float.Parse(PlayerPrefs.GetString(nowMap + "Time", "360000"));
         }
         else
         {
@@ -253,8 +252,7 @@ public class GameManager : MonoBehaviour
                 // screen shows.
                 Time.timeScale = 0.2f;
                 //死亡特效
-                Vector3 bbs = OldPlayer.instance.transform.position;
-                Instantiate(boomObj, bbs, Quaternion.identity);
+                Instantiate(boomObj, OldPlayer.instance.transform.position, Quaternion.identity);
                 // This branch destroys the player without the null check used in the other branch.
                 Destroy(OldPlayer.instance.gameObject);
                 //结束界面
@@ -267,8 +265,7 @@ public class GameManager : MonoBehaviour
                 //结束界面
                 winKillNums.text = playerScore.ToString();
                 winTime = time;
-                string timer = FloatForTime(time);
-                successTime.text = timer;
+                successTime.text = FloatForTime(time);
                 // isSave keeps results from being written more than once per scene.
                 if (!isSave)
                 {
@@ -293,8 +290,7 @@ public class GameManager : MonoBehaviour
                 //死亡特效
                 if (null != OldPlayer.instance)
                 {
-                    Vector3 bbs = OldPlayer.instance.transform.position;
-                    Instantiate(boomObj, bbs, Quaternion.identity);
+                    Instantiate(boomObj, OldPlayer.instance.transform.position, Quaternion.identity);
                     Destroy(OldPlayer.instance.gameObject);
                 }
                 //结束界面

@@ -604,7 +604,6 @@ public class OldPlayer : MonoBehaviour
     void MoveCamera()
     {
         float x = transform.position.x;
-        float y = transform.position.y;
         if (GameManager.Instance.isBossGuanQia)
         {
             // The camera follows only on X, with a lerp factor of 5*deltaTime (about 0.083 per
@@ -690,7 +689,6 @@ public class OldPlayer : MonoBehaviour
             if (!isChangAn)
             {
                 isAnJ = true;
-                Vector3 moveDir = Vector3.zero;
                 int _rotationZ = 0;
                 // shootDir holds 1 to 8, clockwise from straight up: 1 up, 2 up-right, 3 right, 4
                 // down-right, 5 down, 6 down-left, 7 left, 8 up-left. The bullet's Z rotation
@@ -772,7 +770,6 @@ public class OldPlayer : MonoBehaviour
         }
         if (isChangAn)
         {
-            Vector3 moveDir = Vector3.zero;
             int _rotationZ = 0;
             switch (shootDir)
             {

@@ -24,6 +24,6 @@ public class PixelPerfectCamera : MonoBehaviour
         // In the editor this can run before Awake.
         _camera = GetComponent<Camera>();
         //计算单位像素点
-        _camera.orthographicSize = ((float)Screen.height / (PixelPerUnit * PixelScale)) * 0.5f;
+        _camera.orthographicSize = (Screen.height / (PixelPerUnit * PixelScale)) * 0.5f;
     }
 }
