@@ -108,7 +108,7 @@ public class Boss : MonoBehaviour
 
 
     public List<Transform> bossPos;
-    private Vector3 chongCi_z_rotation;
+    private Vector3 chongCiDir;
     public Transform ChongCiTra;
     public bool isChongCi;
     private bool isChongCiBack;
@@ -305,7 +305,7 @@ public class Boss : MonoBehaviour
     }
     void JudgeGoldNum()
     {
-        int goldNum = 0;
+        int goldCount = 0;
 
        Buff[] buff = FindObjectsOfType<Buff>();
 
@@ -313,13 +313,13 @@ public class Boss : MonoBehaviour
         {
             if (buff[i].bornType == "FromBoss")
             {
-                goldNum++;
+                goldCount++;
             }
         }
         print("金矿数：" + buff);
 
         // New gold only appears once every "FromBoss" pickup from the last wave is gone.
-        if (goldNum == 0)
+        if (goldCount == 0)
         {
             GoldBorn();
         }
@@ -431,7 +431,7 @@ public class Boss : MonoBehaviour
         if (enemyType == "MoYingLong")
         {
             // The dash goes at speed 40 toward the aim vector worked out in GetDisTance.
-            rb.velocity= new Vector2(chongCi_z_rotation.normalized.x, chongCi_z_rotation.normalized.y)*40f;
+            rb.velocity= new Vector2(chongCiDir.normalized.x, chongCiDir.normalized.y)*40f;
             Invoke("MYLFlyVoicePlay", 2);
             Invoke("BackToBegin", 3);
          
@@ -842,7 +842,7 @@ public class Boss : MonoBehaviour
         }
         if (enemyType == "MoYingLong")
         {
-            chongCi_z_rotation = new Vector3(playPos.x, playPos.y + 0.5f) - ChongCiTra.position;
+            chongCiDir = new Vector3(playPos.x, playPos.y + 0.5f) - ChongCiTra.position;
         }
     }
 

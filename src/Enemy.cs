@@ -813,8 +813,8 @@ public class Enemy : MonoBehaviour
         }
         if (enemyType=="EHun")
         {
-            Vector3 bb = new Vector3(playPos.x, playPos.y) - fireBallPos.position;
-            fire_z_rotation = Vector3.SignedAngle(bb, fireBallPos.right, fireBallPos.forward);
+            Vector3 lookDir = new Vector3(playPos.x, playPos.y) - fireBallPos.position;
+            fire_z_rotation = Vector3.SignedAngle(lookDir, fireBallPos.right, fireBallPos.forward);
         }
     }
 

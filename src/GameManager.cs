@@ -307,16 +307,15 @@ public class GameManager : MonoBehaviour
     /// <returns></returns>
     string FloatForTime(float time)
     {
-        // Whole seconds only: 3725.9 gives 01:02:05. The last field holds seconds despite the name
-        // ms, and hours above 99 show more digits.
-        int ms = (int)time;
-        int hour = ms / 3600;
-        int minute = (ms % 3600) / 60;
-        ms = (ms % 3600 % 60);
+        // Whole seconds only: 3725.9 gives 01:02:05. Hours above 99 show more digits.
+        int seconds = (int)time;
+        int hour = seconds / 3600;
+        int minute = (seconds % 3600) / 60;
+        seconds = (seconds % 3600 % 60);
 
         string hourStr = "00";
         string minuteStr = "00";
-        string msStr = "00";
+        string secondStr = "00";
 
         if (hour <= 9)
         {
@@ -334,16 +333,16 @@ public class GameManager : MonoBehaviour
         {
             minuteStr = minute.ToString();
         }
-        if (ms <= 9)
+        if (seconds <= 9)
         {
-            msStr = "0" + ms.ToString();
+            secondStr = "0" + seconds.ToString();
         }
         else
         {
-            msStr = ms.ToString();
+            secondStr = seconds.ToString();
         }
 
-        return hourStr + ":" + minuteStr + ":" + msStr;
+        return hourStr + ":" + minuteStr + ":" + secondStr;
     }
 
     /// <summary>

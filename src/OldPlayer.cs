@@ -366,8 +366,8 @@ public class OldPlayer : MonoBehaviour
                     if (null != playAudios[0])
                         AudioPlay(playAudios[0].clip);
                     ShakeCamera.shakeCamera.enabled = true;
-                    int addLifeValue = getBullet.attackValue;
-                    GameManager.Instance.lifeValue -= addLifeValue;
+                    int hurtValue = getBullet.attackValue;
+                    GameManager.Instance.lifeValue -= hurtValue;
                     if (GameManager.Instance.lifeValue <= 0)
                     {
                         GameManager.Instance.lifeValue = 0;
@@ -383,8 +383,8 @@ public class OldPlayer : MonoBehaviour
                     if (null != playAudios[0])
                         AudioPlay(playAudios[0].clip);
                     ShakeCamera.shakeCamera.enabled = true;
-                    int addLifeValue = getBullet.attackValue;
-                    GameManager.Instance.lifeValue -= addLifeValue;
+                    int hurtValue = getBullet.attackValue;
+                    GameManager.Instance.lifeValue -= hurtValue;
                     if (GameManager.Instance.lifeValue <= 0)
                     {
                         GameManager.Instance.lifeValue = 0;
@@ -408,22 +408,22 @@ public class OldPlayer : MonoBehaviour
                 break;
             case "Boss" :
                 #region 检测Boss冲撞
-                Boss getEnemy = collision.GetComponent<Boss>();
-                if (getEnemy.enemyType == "MoYingLong" && getEnemy.isChongCi)
+                Boss getBoss = collision.GetComponent<Boss>();
+                if (getBoss.enemyType == "MoYingLong" && getBoss.isChongCi)
                 {
                     // chongCiHurtNum limits one charge to a single hit on the player, no matter
                     // how many trigger entries it causes.
-                    if (getEnemy.chongCiHurtNum == 0)
+                    if (getBoss.chongCiHurtNum == 0)
                     {
-                        getEnemy.chongCiHurtNum++;
+                        getBoss.chongCiHurtNum++;
                         ShakeCamera.shakeCamera.enabled = true;
                         if (null != GetComponent<OldPlayer>())
                         {
                             // The charge knocks the player up.
                             GetComponent<OldPlayer>().rb.velocity = new Vector2(rb.velocity.x, 10f);
                         }
-                        int addLifeValue = getEnemy.attack;
-                        GameManager.Instance.lifeValue -= addLifeValue;
+                        int hurtValue = getBoss.attack;
+                        GameManager.Instance.lifeValue -= hurtValue;
                         if (GameManager.Instance.lifeValue <= 0)
                         {
                             GameManager.Instance.lifeValue = 0;
@@ -440,8 +440,8 @@ public class OldPlayer : MonoBehaviour
                     ShakeCamera.shakeCamera.enabled = true;
                     // Touching this fire costs a fixed 30 life per trigger entry, whatever its own
                     // values.
-                    int addLifeValue = 30;
-                    GameManager.Instance.lifeValue -= addLifeValue;
+                    int hurtValue = 30;
+                    GameManager.Instance.lifeValue -= hurtValue;
                     if (GameManager.Instance.lifeValue <= 0)
                     {
                         GameManager.Instance.lifeValue = 0;

@@ -86,10 +86,10 @@ public class StartBoss : MonoBehaviour
     }
     string FloatForTime(float time)
     {
-        int ms = (int)time;
-        int h = ms / 3600;
-        int m = ms % 3600 / 60;
-        int s = ms % 3600 % 60;
+        int seconds = (int)time;
+        int h = seconds / 3600;
+        int m = seconds % 3600 / 60;
+        int s = seconds % 3600 % 60;
         string hour = "00";
         string min = "00";
         string second = "00";
