@@ -221,10 +221,10 @@ public class Boss : MonoBehaviour
         if (isPlayerArrive==true&&isBossArrive==false&&bossActive==false)
         {
 
-            float MoveSpeedForever = 4f * Time.deltaTime;
+            float step = 4f * Time.deltaTime;
             // The exact equality below relies on MoveTowards snapping onto the target on the final
             // step.
-            transform.position = Vector3.MoveTowards(transform.position,startPos, MoveSpeedForever);
+            transform.position = Vector3.MoveTowards(transform.position,startPos, step);
             if (transform.position == startPos)
             {
                 isBossArrive = true;
@@ -483,8 +483,8 @@ public class Boss : MonoBehaviour
         {
             if (isChongCiBack == true)
             {
-                float MoveSpeedForever = 3f * Time.deltaTime;
-                transform.position = Vector3.MoveTowards(transform.position, startPos, MoveSpeedForever);
+                float step = 3f * Time.deltaTime;
+                transform.position = Vector3.MoveTowards(transform.position, startPos, step);
                 if (transform.position == startPos)
                 {
                     isChongCiBack = false;
@@ -501,8 +501,8 @@ public class Boss : MonoBehaviour
         {
             if (isChongCiBack == true)
             {
-                float MoveSpeedForever = 3f * Time.deltaTime;
-                transform.position = Vector3.MoveTowards(transform.position, leftStartPos, MoveSpeedForever);
+                float step = 3f * Time.deltaTime;
+                transform.position = Vector3.MoveTowards(transform.position, leftStartPos, step);
                 if (transform.position == leftStartPos)
                 {
                     isChongCiBack = false;
@@ -542,8 +542,8 @@ public class Boss : MonoBehaviour
             if (isFireGo)
             {
                 // The target is 3 units above the current side's resting spot.
-                float MoveSpeedForever = 2.5f * Time.deltaTime;
-                transform.position = Vector3.MoveTowards(transform.position, startPos + new Vector3(0f, 3f, 0f), MoveSpeedForever);
+                float step = 2.5f * Time.deltaTime;
+                transform.position = Vector3.MoveTowards(transform.position, startPos + new Vector3(0f, 3f, 0f), step);
                 if (transform.position == startPos + new Vector3(0f, 3f, 0f))
                 {
                     isFireGo = false;
@@ -559,8 +559,8 @@ public class Boss : MonoBehaviour
         {
             if (isFireGo)
             {
-                float MoveSpeedForever = 2.5f * Time.deltaTime;
-                transform.position = Vector3.MoveTowards(transform.position, leftStartPos + new Vector3(0f, 3f, 0f), MoveSpeedForever);
+                float step = 2.5f * Time.deltaTime;
+                transform.position = Vector3.MoveTowards(transform.position, leftStartPos + new Vector3(0f, 3f, 0f), step);
                 if (transform.position == leftStartPos + new Vector3(0f, 3f, 0f))
                 {
                     isFireGo = false;
@@ -585,8 +585,8 @@ public class Boss : MonoBehaviour
             if (isFireBack == true)
             {
                 print("回归右侧：" + isFireBack);
-                float MoveSpeedForever = 5f * Time.deltaTime;
-                transform.position = Vector3.MoveTowards(transform.position, startPos, MoveSpeedForever);
+                float step = 5f * Time.deltaTime;
+                transform.position = Vector3.MoveTowards(transform.position, startPos, step);
                 if (transform.position == startPos)
                 {
                     isFireBack = false;
@@ -604,8 +604,8 @@ public class Boss : MonoBehaviour
             if (isFireBack == true)
             {
                 print("回归左侧:" + isFireBack);
-                float MoveSpeedForever = 5f * Time.deltaTime;
-                transform.position = Vector3.MoveTowards(transform.position, leftStartPos, MoveSpeedForever);
+                float step = 5f * Time.deltaTime;
+                transform.position = Vector3.MoveTowards(transform.position, leftStartPos, step);
                 if (transform.position == leftStartPos)
                 {
                     isFireBack = false;
@@ -648,10 +648,10 @@ public class Boss : MonoBehaviour
         {
             if (isFireBallGo)
             {
-                float MoveSpeedForever = 2f * Time.deltaTime;
+                float step = 2f * Time.deltaTime;
                 // On the right, the boss lines up 6 units further out and 1.5 units up. On the
                 // left the offset is mirrored.
-                transform.position = Vector3.MoveTowards(transform.position, startPos + new Vector3(6f, 1.5f, 0f), MoveSpeedForever);
+                transform.position = Vector3.MoveTowards(transform.position, startPos + new Vector3(6f, 1.5f, 0f), step);
                 if (transform.position == startPos + new Vector3(6f, 1.5f, 0f))
                 {
                     isFireBallGo = false;
@@ -668,8 +668,8 @@ public class Boss : MonoBehaviour
         {
             if (isFireBallGo)
             {
-                float MoveSpeedForever = 2f * Time.deltaTime;
-                transform.position = Vector3.MoveTowards(transform.position, leftStartPos + new Vector3(-6f, 1.5f, 0f), MoveSpeedForever);
+                float step = 2f * Time.deltaTime;
+                transform.position = Vector3.MoveTowards(transform.position, leftStartPos + new Vector3(-6f, 1.5f, 0f), step);
                 if (transform.position == leftStartPos + new Vector3(-6f, 1.5f, 0f))
                 {
                     isFireBallGo = false;
@@ -684,8 +684,8 @@ public class Boss : MonoBehaviour
         {
             if (isFireBallBack == true)
             {
-                float MoveSpeedForever2 = 4f * Time.deltaTime;
-                transform.position = Vector3.MoveTowards(transform.position, startPos, MoveSpeedForever2);
+                float step = 4f * Time.deltaTime;
+                transform.position = Vector3.MoveTowards(transform.position, startPos, step);
                 if (transform.position == startPos)
                 {
                     isFireBallBack = false;
@@ -702,8 +702,8 @@ public class Boss : MonoBehaviour
         {
             if (isFireBallBack == true)
             {
-                float MoveSpeedForever2 = 4f * Time.deltaTime;
-                transform.position = Vector3.MoveTowards(transform.position, leftStartPos, MoveSpeedForever2);
+                float step = 4f * Time.deltaTime;
+                transform.position = Vector3.MoveTowards(transform.position, leftStartPos, step);
                 if (transform.position == leftStartPos)
                 {
                     isFireBallBack = false;
